@@ -114,7 +114,7 @@ namespace SyleNo
                 lines = 0;
                 bodyPanel.Width = maxwidth + bodyPanel.Width - bodyTextBox.Width;
 
-                string noblankspace = body.Replace("\r\n", string.Empty).Replace("\r\n", string.Empty);
+                string noblankspace = body.Replace("\r\n", string.Empty).Replace("\n", string.Empty);
                 pixels = g.MeasureString(noblankspace, bodyTextBox.Font).Width;
 
                 while (pixels > 0)
