@@ -65,12 +65,14 @@ namespace SyleNo.Tests
         [Fact]
         public void ThumbsUpRatesTheReplyAndShowsTheStatus()
         {
-            var reply = Ask("qwzx plorf?").GetAwaiter().GetResult();
+#pragma warning disable xUnit1031 // Blocks rather than awaits, so that the window stays on this thread.
+            var reply = Ask("qwzx plorf?").Result;
+#pragma warning restore xUnit1031
             var item = ChatItemTests.Shown(new ChatItem(new TextChatModel { Body = reply.Item1, Inbound = true, Time = DateTime.Now, messId = reply.Item2, threadId = reply.Item3 }));
 
             // Clicked off the window's thread, so the reply comes back on another one, which shows
             // the box; it is read and closed from here.
-            Task.Run(() => ChatItemTests.Click(item.imgThumbsUp)).Wait();
+            new Thread(() => ChatItemTests.Click(item.imgThumbsUp)).Start();
             string shown = null;
             for (var waited = 0; shown == null && waited < 10000; waited += 10)
             {
