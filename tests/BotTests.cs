@@ -18,6 +18,7 @@ namespace SyleNo.Tests
         private const string NoSource = "I hold no source on that.";
         private static ChatService.Service service = StartService(GetConfig().clientSecret);
 
+        // Makes the service start before the first test, not whenever the field is first read.
         static BotTests() { }
 
         private static ChatService.Service StartService(string clientSecret)
@@ -71,7 +72,7 @@ namespace SyleNo.Tests
             var item = ChatItemTests.Shown(new ChatItem(new TextChatModel { Body = reply.Item1, Inbound = true, Time = DateTime.Now, messId = reply.Item2, threadId = reply.Item3 }));
 
             // Clicked off the window's thread, so the reply comes back on another one, which shows
-            // the box; it is read and closed from here.
+            // the box; its text (Mono's msgbox_text) is read and the box closed from here.
             new Thread(() => ChatItemTests.Click(item.imgThumbsUp)).Start();
             string shown = null;
             for (var waited = 0; shown == null && waited < 10000; waited += 10)
