@@ -66,10 +66,10 @@ namespace SyleNo
                 authorLabel.Text = string.Format("{0}, {1}", chatModel.Author ?? "System", chatModel.Time.ToShortDateString());
             }
 
-            // The body text is read only from TextChatModel. Any other IChatModel leaves txt null
-            // here.
+            // The body text is read only from TextChatModel. Any other IChatModel, or a null Body,
+            // leaves the text box empty.
             var txt = chatModel as TextChatModel;
-            bodyTextBox.Text = txt.Body.Trim();
+            bodyTextBox.Text = txt?.Body?.Trim();
         }
 
         public IChatModel ChatModel { get; set; }
@@ -82,7 +82,7 @@ namespace SyleNo
             if (ChatModel == null) return;
             this.SuspendLayout();
             var t = ChatModel as TextChatModel;
-            var before = t.Body;
+            var before = t?.Body;
             TextChange(bodyTextBox.Text, maxwidth);
             this.ResumeLayout();
         }
@@ -123,6 +123,7 @@ namespace SyleNo
                     lines++;
                 }
             }
+            g.Dispose();
 
             // Every line break is counted here and again in the loops below. Each break adds one
             // line, plus 0.7 of a line rounded to even: 2 breaks add 2 + 1, and 5 breaks add 5 +
@@ -151,9 +152,9 @@ namespace SyleNo
         private async void imgThumbsUp_Click(object sender, EventArgs e)
         {
             // ProcessBotInteraction catches its own errors, so the box shows either the status or
-            // an "Error:" text. A bubble without a message id gets the "Message ID is required"
-            // error.
-            var rr = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel.messId, clsAskBen.MessageRating.Positive, string.Empty, false);
+            // an "Error:" text. A bubble without a message id, or without a model (the
+            // placeholder), gets the "Message ID is required" error.
+            var rr = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel?.messId ?? Guid.Empty, clsAskBen.MessageRating.Positive, string.Empty, false);
             DevExpress.XtraEditors.XtraMessageBox.Show(rr.Item1, @"Answer Respose", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -166,7 +167,7 @@ namespace SyleNo
 
         private async void imgThumbsDown_Click(object sender, EventArgs e)
         {
-            var rr = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel.messId, clsAskBen.MessageRating.Negative, string.Empty, false);
+            var rr = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel?.messId ?? Guid.Empty, clsAskBen.MessageRating.Negative, string.Empty, false);
             DevExpress.XtraEditors.XtraMessageBox.Show(rr.Item1, @"Answer Respose", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }

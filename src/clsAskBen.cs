@@ -87,7 +87,7 @@ namespace SyleNo
                             Content = Message,
                             ContentType = "PlainText",
                             MessageType = "User",
-                            BotId = Guid.Parse("00000000-0000-0000-0000-000000000000"),
+                            BotId = Guid.Parse(conf.botId),
                             ExternalUserId = Users.GetPubClassUserName() + "-" + Parameters.GetBranchCode(),
                         };
 
@@ -168,10 +168,10 @@ namespace SyleNo
                                 var res = await apiClient.AddMessageAsync(newMessage);
 
                                 response = res.Content;
-                                messId = res.Id;
                                 // ThreadId is nullable. If the service sends none, this cast
-                                // throws and the call ends in the catch below.
+                                // throws and the call ends in the catch below, both ids empty.
                                 threadId = (Guid)res.ThreadId;
+                                messId = res.Id;
                                 break;
 
                             case BotOperation.RateMessage:
@@ -203,8 +203,10 @@ namespace SyleNo
                                     ParentId = sourceDocumentSettings.ParentId,
                                     FilePath = filepath
                                 };
-                                await apiClient.UploadSourceDocument(sourceDocument, uploadFlag);
-                                response = "Source document uploaded successfully.";
+                                var chunks = await apiClient.UploadSourceDocument(sourceDocument, uploadFlag);
+                                // Without the upload flag the chunks are the answer, a blank line
+                                // between each two.
+                                response = uploadFlag ? "Source document uploaded successfully." : string.Join(Environment.NewLine + Environment.NewLine, chunks);
                                 break;
 
                             // Only reached by an undefined value cast into BotOperation.

@@ -24,7 +24,7 @@ namespace SyleNo.Tests
         private static ChatService.Service StartService(string clientSecret)
         {
             var conf = GetConfig();
-            var started = new ChatService.Service(new Uri(conf.baseUrl).GetLeftPart(UriPartial.Authority) + "/", conf.clientId, clientSecret);
+            var started = new ChatService.Service(new Uri(conf.baseUrl).GetLeftPart(UriPartial.Authority) + "/", conf.clientId, clientSecret, Guid.Parse(conf.botId));
             started.Start();
             return started;
         }
@@ -70,10 +70,17 @@ namespace SyleNo.Tests
             var reply = Ask("qwzx plorf?").Result;
 #pragma warning restore xUnit1031
             var item = ChatItemTests.Shown(new ChatItem(new TextChatModel { Body = reply.Item1, Inbound = true, Time = DateTime.Now, messId = reply.Item2, threadId = reply.Item3 }));
+            Assert.Equal(string.Format("Message {0} rated as Positive.", reply.Item2), ShownAfterClicking(item.imgThumbsUp));
 
+            // The placeholder has no model, yet its icons show: it gets the missing id error.
+            Assert.Equal("Error: Message ID is required for rating.", ShownAfterClicking(ChatItemTests.Shown(new ChatItem()).imgThumbsUp));
+        }
+
+        private static string ShownAfterClicking(Control icon)
+        {
             // Clicked off the window's thread, so the reply comes back on another one, which shows
             // the box; its text (Mono's msgbox_text) is read and the box closed from here.
-            new Thread(() => ChatItemTests.Click(item.imgThumbsUp)).Start();
+            new Thread(() => ChatItemTests.Click(icon)).Start();
             string shown = null;
             for (var waited = 0; shown == null && waited < 10000; waited += 10)
             {
@@ -86,7 +93,7 @@ namespace SyleNo.Tests
                     break;
                 }
             }
-            Assert.Equal(string.Format("Message {0} rated as Positive.", reply.Item2), shown);
+            return shown;
         }
 
         [Fact]
@@ -96,7 +103,7 @@ namespace SyleNo.Tests
             File.WriteAllText(path, "Glimmerfish glow at night.\n\n  \nZorbatrons hum in spring.\n");
             try
             {
-                Assert.Equal("Source document uploaded successfully.", (await Upload(path, false)).Item1);
+                Assert.Equal("Glimmerfish glow at night." + Environment.NewLine + Environment.NewLine + "Zorbatrons hum in spring.", (await Upload(path, false)).Item1);
                 Assert.Equal(NoSource, await AskBen("When do zorbatrons hum?"));
 
                 Assert.Equal("Source document uploaded successfully.", (await Upload(path, true)).Item1);

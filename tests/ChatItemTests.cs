@@ -54,13 +54,16 @@ namespace SyleNo.Tests
         }
 
         [Fact]
-        public void NullModelBecomesASystemNoticeAndNoModelIsThePlaceholder()
+        public void NullModelBecomesASystemNoticeNullBodyAnEmptyBubbleAndNoModelThePlaceholder()
         {
             var notice = Shown(new ChatItem(null));
             Assert.True(notice.ChatModel.Inbound);
             Assert.True(notice.imgThumbsUp.Visible);
             Assert.Equal("No chat messages were found regarding this client.", Find(notice, "bodyTextBox").Text);
             Assert.StartsWith("System, ", Find(notice, "authorLabel").Text);
+
+            var empty = new ChatItem(new TextChatModel { Inbound = false, Time = DateTime.Now });
+            Assert.Equal(string.Empty, Find(empty, "bodyTextBox").Text);
 
             var placeholder = new ChatItem();
             Assert.Null(placeholder.ChatModel);

@@ -20,14 +20,16 @@ namespace ChatService
         private readonly HttpListener listener = new HttpListener();
         private readonly string clientId;
         private readonly string clientSecret;
+        private readonly Guid botId;
         private readonly HashSet<string> tokens = new HashSet<string>();
         private readonly Dictionary<Guid, string> messages = new Dictionary<Guid, string>();
         private readonly Dictionary<Guid, string> ratings = new Dictionary<Guid, string>();
         private readonly Dictionary<string, Guid> threads = new Dictionary<string, Guid>();
         private readonly List<string> chunks = new List<string>();
 
-        public Service(string url, string clientId, string clientSecret)
+        public Service(string url, string clientId, string clientSecret, Guid botId)
         {
+            this.botId = botId;
             listener.Prefixes.Add(url);
             this.clientId = clientId;
             this.clientSecret = clientSecret;
@@ -36,7 +38,7 @@ namespace ChatService
         public static void Main()
         {
             var settings = ConfigurationManager.AppSettings;
-            new Service(settings["Url"], settings["ClientId"], settings["ClientSecret"]).Start();
+            new Service(settings["Url"], settings["ClientId"], settings["ClientSecret"], Guid.Parse(settings["BotId"])).Start();
             Console.WriteLine("Stand-in chat service listening on {0}", settings["Url"]);
             Thread.Sleep(Timeout.Infinite);
         }
@@ -96,6 +98,8 @@ namespace ChatService
 
             if (path.Length == 1 && path[0] == "messages")
             {
+                // It serves one bot: a message to any other is refused as not found.
+                if ((Guid)json["BotId"] != botId) return 404;
                 var user = (string)json["ExternalUserId"] ?? string.Empty;
                 if (!threads.TryGetValue(user, out var threadId)) threads[user] = threadId = Guid.NewGuid();
                 var question = (string)json["Content"] ?? string.Empty;
