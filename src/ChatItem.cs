@@ -81,8 +81,6 @@ namespace SyleNo
         {
             if (ChatModel == null) return;
             this.SuspendLayout();
-            var t = ChatModel as TextChatModel;
-            var before = t?.Body;
             TextChange(bodyTextBox.Text, maxwidth);
             this.ResumeLayout();
         }

@@ -46,8 +46,7 @@ namespace SyleNo
         public static async Task<string> AskBen(string Message)
         {
             string response = "";
-            ClientConfig conf = new ClientConfig();
-            conf = GetConfig();
+            ClientConfig conf = GetConfig();
 
             var oauth2Config = new OAuth2Config
             {
@@ -60,13 +59,6 @@ namespace SyleNo
             var apiConfig = new ApiSettings
             {
                 BaseUrl = conf.baseUrl,
-            };
-
-            var sourceDocumentSettings = new SourceDocumentSettings
-            {
-                SourceId = conf.sourceId,
-                ProjectId = conf.projectId,
-                ParentId = conf.parentId
             };
 
             // Separate clients for the token endpoint and the API. Both are disposed when this
@@ -126,8 +118,7 @@ namespace SyleNo
             string response = "";
             Guid messId = Guid.Empty;
             Guid threadId = Guid.Empty;
-            ClientConfig conf = new ClientConfig();
-            conf = GetConfig();
+            ClientConfig conf = GetConfig();
 
             var oauth2Config = new OAuth2Config
             {
