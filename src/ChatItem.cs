@@ -112,8 +112,8 @@ namespace SyleNo
                 lines = 0;
                 bodyPanel.Width = maxwidth + bodyPanel.Width - bodyTextBox.Width;
 
-                string noblankspace = body.Replace("\r\n", string.Empty).Replace("\n", string.Empty);
-                pixels = g.MeasureString(noblankspace, bodyTextBox.Font).Width;
+                string withoutLineBreaks = body.Replace("\r\n", string.Empty).Replace("\n", string.Empty);
+                pixels = g.MeasureString(withoutLineBreaks, bodyTextBox.Font).Width;
 
                 while (pixels > 0)
                 {
@@ -126,7 +126,7 @@ namespace SyleNo
             // Every line break is counted here and again in the loops below. Each break adds one
             // line, plus 0.7 of a line rounded to even: 2 breaks add 2 + 1, and 5 breaks add 5 +
             // 4.
-            var esacapecount = body.Count(f => f == '\n');
+            var lineBreakCount = body.Count(f => f == '\n');
 
             if (body.Contains("\n"))
             {
@@ -144,7 +144,7 @@ namespace SyleNo
             }
 
             // Lines times the font height, plus the space the control uses around the text box.
-            this.Height = ((lines + Convert.ToInt32(esacapecount * 0.7)) * bodyFontHeight) + (this.Height - bodyTextBox.Height);
+            this.Height = ((lines + Convert.ToInt32(lineBreakCount * 0.7)) * bodyFontHeight) + (this.Height - bodyTextBox.Height);
         }
 
         private async void imgThumbsUp_Click(object sender, EventArgs e)
@@ -152,8 +152,8 @@ namespace SyleNo
             // ProcessBotInteraction catches its own errors, so the box shows either the status or
             // an "Error:" text. A bubble without a message id, or without a model (the
             // placeholder), gets the "Message ID is required" error.
-            var rr = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel?.messId ?? Guid.Empty, clsAskBen.MessageRating.Positive, string.Empty, false);
-            DevExpress.XtraEditors.XtraMessageBox.Show(rr.Item1, @"Answer Respose", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            var result = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel?.messId ?? Guid.Empty, clsAskBen.MessageRating.Positive, string.Empty, false);
+            DevExpress.XtraEditors.XtraMessageBox.Show(result.Item1, @"Answer Respose", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void picCopy_Click(object sender, EventArgs e)
@@ -165,8 +165,8 @@ namespace SyleNo
 
         private async void imgThumbsDown_Click(object sender, EventArgs e)
         {
-            var rr = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel?.messId ?? Guid.Empty, clsAskBen.MessageRating.Negative, string.Empty, false);
-            DevExpress.XtraEditors.XtraMessageBox.Show(rr.Item1, @"Answer Respose", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            var result = await clsAskBen.ProcessBotInteraction(clsAskBen.BotOperation.RateMessage, "", ChatModel?.messId ?? Guid.Empty, clsAskBen.MessageRating.Negative, string.Empty, false);
+            DevExpress.XtraEditors.XtraMessageBox.Show(result.Item1, @"Answer Respose", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 }
